@@ -19,15 +19,10 @@ namespace Window
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// With no arguments construction still goes on, so values becomes the empty array and
-        /// Form1_Load shows the error text.
+        /// With no arguments values becomes the empty array and Form1_Load shows the error text.
         /// </summary>
         public Form1(string[] args)
         {
-            if (args.Length == 0)
-            {
-                System.Windows.Forms.Application.Exit();
-            }
             values = args;
             this.InitializeComponent();
         }
