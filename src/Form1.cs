@@ -44,15 +44,17 @@ namespace Window
             {
                 return;
             }
-            StreamReader sr = new StreamReader(new FileStream(values[0], FileMode.Open, FileAccess.Read));
-            // ReadLine returns null at end of file, and Command ignores null, so the last pass
-            // does nothing.
-            do
+            using (StreamReader sr = new StreamReader(new FileStream(values[0], FileMode.Open, FileAccess.Read)))
             {
-                filetext = sr.ReadLine();
-                Command(filetext);
+                // ReadLine returns null at end of file, and Command ignores null, so the last pass
+                // does nothing.
+                do
+                {
+                    filetext = sr.ReadLine();
+                    Command(filetext);
+                }
+                while (filetext != null);
             }
-            while (filetext != null);
         }
 
         /// <summary>

@@ -36,6 +36,8 @@ namespace Window.Tests
                 Assert.IsType<Button>(button);
                 Assert.Equal("Press", button.Text);
                 Assert.Equal(new Rectangle(10, 80, 80, 30), button.Bounds);
+                // The script is closed once read, so it can be written again while the window is open.
+                File.WriteAllText(path, "title#Again\n");
             }
             // size before any window line is ignored: the form keeps the size an empty script gives it.
             using (Form1 empty = new Form1(new[] { Script("") }))
