@@ -31,17 +31,11 @@ namespace Window
             if (values.Length == 0)
             {
                 this.error.Text = "错误:无效参数";
-            }
-            if(values.Length == 0)
-            {
                 return;
             }
             if (!File.Exists(values[0]))
             {
                 this.error.Text = "错误:无效输入文件";
-            }
-            if (!File.Exists(values[0]))
-            {
                 return;
             }
             using (StreamReader sr = new StreamReader(new FileStream(values[0], FileMode.Open, FileAccess.Read)))
