@@ -84,12 +84,11 @@ namespace Window
                         la.Text = pas[2];
                         la.Width = int.Parse(pas[3]);
                         la.Height = int.Parse(pas[4]);
-                        System.Drawing.Point point = new Point
+                        la.Location = new Point
                         {
                             X = int.Parse(pas[5]),
                             Y = int.Parse(pas[6])
                         };
-                        la.Location = point;
                         this.Controls.Add(la);
                         break;
                     }
@@ -101,12 +100,11 @@ namespace Window
                         bu.Text = pas[2];
                         bu.Width = int.Parse(pas[3]);
                         bu.Height = int.Parse(pas[4]);
-                        Point point = new Point
+                        bu.Location = new Point
                         {
                             X = int.Parse(pas[5]),
                             Y = int.Parse(pas[6])
                         };
-                        bu.Location = point;
                         this.Controls.Add(bu);
                         break;
                     }
