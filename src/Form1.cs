@@ -8,7 +8,7 @@ namespace Window
     public class Form1 : System.Windows.Forms.Form
     {
         public string[] values;
-        public string filetext;
+        public string line;
         public string nearest;
         public System.Windows.Forms.Label la;
         public System.Windows.Forms.Button bu;
@@ -44,10 +44,10 @@ namespace Window
                 // does nothing.
                 do
                 {
-                    filetext = sr.ReadLine();
-                    Command(filetext);
+                    line = sr.ReadLine();
+                    Command(line);
                 }
-                while (filetext != null);
+                while (line != null);
             }
         }
 
